@@ -24,7 +24,7 @@ namespace IPLogger
         {
             try
             {
-                var webRequest = (HttpWebRequest) WebRequest.Create(_webPage);
+                var webRequest = WebRequest.Create(_webPage);
                 webRequest.Method = "GET";
 
                 // The response is only closed, never read; reaching the page is the whole report.
