@@ -23,7 +23,7 @@ namespace IPLogger
 
         private void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            _mainWorker.prosess();
+            _mainWorker.Process();
         }
 
         public void Start()

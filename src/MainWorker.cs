@@ -16,11 +16,11 @@ namespace IPLogger
             // A missing "uuid" setting gives null, which concatenates as nothing, so the request
             // goes out without an identifier.
             _webPage = "http://www.ip-reporter.example/ip/?uuid=" + ConfigurationManager.AppSettings["uuid"];
-            prosess(); //run on script init
+            Process(); //run on script init
         }
 
 
-        public void prosess()
+        public void Process()
         {
             try
             {
